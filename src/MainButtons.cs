@@ -1,0 +1,17 @@
+using UnityEngine;
+public class MainButtons : MonoBehaviour
+{
+	void Start ()
+	{
+	
+	}
+	void Update ()
+	{
+	
+	}
+	public void Btn_Play ()
+	{
+	
+
+	}
+}
