@@ -20,7 +20,7 @@ public class GameDialogs:MonoBehaviour
 	/// <summary>
 	/// Scene indices 3, 5 and 7 have the two fans and use both joystick1 and joystick2.
 	/// </summary>
-	int[] timeToCompleteLevels = {0,0,0,10,160,140,120,100,120,130,145,150,165};
+	public int[] timeToCompleteLevels = {0,0,0,10,160,140,120,100,120,130,145,150,165};
 	int cash;	
 	public GameObject btn_Paused;
 	public GameObject time;
