@@ -17,24 +17,25 @@ public static class Program
 		Console.WriteLine("-> " + text);
 	}
 
-	static void Run(float seconds)
+	public static void Run(float seconds)
 	{
 		for (float t = 0; t < seconds - 0.001f; t += 0.05f)
 			Engine.Frame(0.05f);
 	}
 
-	static void Tap(string button)
+	public static void Tap(GameObject button)
 	{
-		Input.mousePosition = GameObject.Find(button).transform.position;
+		Input.mousePosition = button.transform.position;
 		Input.mouseHeld = true;
 		Engine.Frame(0.05f);
 		Input.mouseHeld = false;
 		Engine.Frame(0.05f);
 	}
 
-	static void Hit(string collider)
+	/// <summary>Physics is not rebuilt: the player's controller is told what it bumped into.</summary>
+	public static void Hit(GameObject collider)
 	{
-		GameObject.Find("player").SendMessage("OnControllerColliderHit", new ControllerColliderHit { collider = GameObject.Find(collider).GetComponent<BoxCollider>() });
+		GameObject.Find("player").SendMessage("OnControllerColliderHit", new ControllerColliderHit { collider = collider.GetComponent<BoxCollider>() });
 	}
 
 	static string Playing(GameObject animal, params string[] clips)
@@ -56,7 +57,7 @@ public static class Program
 		Say("scene now: " + Engine.scenes[Application.loadedLevel] + ", LevelOpen " + PlayerPrefs.GetInt("LevelOpen"));
 
 		Step("Level selection: the player taps the first level");
-		Tap("Level1");
+		Tap(GameObject.Find("Level1"));
 		GameDialogs dialogs = Camera.main.GetComponent<GameDialogs>();
 		CameraFollow follow = Camera.main.GetComponent<CameraFollow>();
 		Say("scene now: " + Engine.scenes[Application.loadedLevel]);
@@ -95,7 +96,7 @@ public static class Program
 
 		Step("The zebra reaches destination1");
 		GameObject door1 = GameObject.Find("door1");
-		Hit("destination1");
+		Hit(GameObject.Find("destination1"));
 		Run(0.5f);
 		Say("door1 at " + door1.transform.position + ", lion shown: " + dialogs.lion.activeSelf);
 		Run(1);
@@ -107,7 +108,7 @@ public static class Program
 		Say("after a run the lion plays " + Playing(dialogs.lion, "walk", "run", "idle"));
 
 		Step("The lion reaches destination2");
-		Hit("destination2");
+		Hit(GameObject.Find("destination2"));
 		Run(0.2f);
 		Say("door3 at " + GameObject.Find("door3").transform.position + ", success dialog shown: " + dialogs.success.activeSelf);
 		Run(0.5f);
