@@ -16,6 +16,7 @@ public abstract class GameTest
 		Input.axes.Clear();
 		Input.mouseHeld = false;
 		Input.touches = new Touch[0];
+		TimeController.isGamePaused = TimeController.isTimeOver = false;
 		Load(0);
 	}
 

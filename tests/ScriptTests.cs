@@ -55,7 +55,6 @@ public class ScriptTests : GameTest
 		TimeController.isGamePaused = true;
 		Engine.Frame(0.05f);
 		Assert.Empty(GUI.drawn);
-		TimeController.isGamePaused = false;
 	}
 
 	[Fact]

@@ -111,6 +111,7 @@ namespace UnityEngine
 				return;
 			if (activeInHierarchy)
 				Toggle(false);
+			activeSelf = false;
 			foreach (Transform child in transform.children.ToArray())
 				child.gameObject.Remove();
 			foreach (Component c in components)
