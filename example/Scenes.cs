@@ -59,7 +59,6 @@ public static class Scenes
 		selection.lev = Make("lev");
 		selection.secpart1 = Make("secpart1", null, false);
 		selection.secpart1.AddComponent<Animation>();
-		selection.secpart2 = Make("secpart2");
 		selection.levels = new GameObject[6];
 		for (int i = 0; i < 6; i++)
 		{
