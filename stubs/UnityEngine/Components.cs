@@ -160,7 +160,7 @@ namespace UnityEngine
 			if (!File.Exists(file))
 				return null;
 			byte[] png = File.ReadAllBytes(file);
-			return new Texture2D(BinaryPrimitives.ReadInt32BigEndian(png.AsSpan(16)), BinaryPrimitives.ReadInt32BigEndian(png.AsSpan(20))) { name = path };
+			return new Texture2D(BinaryPrimitives.ReadInt32BigEndian(png.AsSpan(16)), BinaryPrimitives.ReadInt32BigEndian(png.AsSpan(20)));
 		}
 	}
 
