@@ -1,6 +1,6 @@
 // The start: does Unity's part and no more. It registers the scenes, runs frames and plays the game
-// as a person would, from the main menu to the end of the zebra-and-lion level, printing what the
-// game's own scripts do.
+// as a person would, from the main menu through the zebra-and-lion level to the next level's clock,
+// printing what the game's own scripts do.
 using System;
 using UnityEngine;
 
@@ -113,5 +113,19 @@ public static class Program
 		Say("door3 at " + GameObject.Find("door3").transform.position + ", success dialog shown: " + dialogs.success.activeSelf);
 		Run(0.5f);
 		Say("success dialog shown: " + dialogs.success.activeSelf + ", LevelOpen " + PlayerPrefs.GetInt("LevelOpen") + ", time scale " + Time.timeScale);
+
+		Step("The player presses Next: the fan level, whose clock counts");
+		Camera.main.gameObject.SendMessage("Btn_Next");
+		Run(4);
+		dialogs = Camera.main.GetComponent<GameDialogs>();
+		Camera.main.gameObject.SendMessage("Btn_Play");
+		Run(3);
+		Say("scene now: " + Engine.scenes[Application.loadedLevel] + ", clock shows " + dialogs.time.GetComponent<TextMesh>().text + " of " + dialogs.timeToCompleteLevels[Application.loadedLevel]);
+		dialogs.Dia_Paused(true);
+		Run(5);
+		Say("paused for 5 seconds, clock shows " + dialogs.time.GetComponent<TextMesh>().text);
+		dialogs.Btn_Resume();
+		Run(7.5f);
+		Say("time's up: " + TimeController.isTimeOver + ", time's-up dialog shown: " + dialogs.timesup.activeSelf);
 	}
 }
