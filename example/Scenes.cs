@@ -1,6 +1,6 @@
 // The scenes, built in code as Unity would load them from the scene files: only the objects that the
-// scripts of the main menu, the level selection and the zebra-and-lion level use, wired as a scene
-// wires them. Screen objects stand at their pixel position in front of the camera.
+// scripts of the main menu, the level selection and the levels use, wired as a scene wires them.
+// Screen objects stand at their pixel position in front of the camera.
 using UnityEngine;
 
 public static class Scenes
@@ -43,7 +43,7 @@ public static class Scenes
 		else if (level == 1)
 			BuildSelection();
 		else
-			BuildLevel(camera);
+			BuildLevel(camera, level);
 	}
 
 	static void BuildSelection()
@@ -84,7 +84,8 @@ public static class Scenes
 		return stick;
 	}
 
-	static void BuildLevel(GameObject camera)
+	/// <summary>Scene 2 has the zebra and the lion, scenes 4 and 6 three animals, scenes 3, 5 and 7 also two fans.</summary>
+	static void BuildLevel(GameObject camera, int level)
 	{
 		GameDialogs dialogs = camera.AddComponent<GameDialogs>();
 		JoystickEvent joystickEvent = camera.AddComponent<JoystickEvent>();
@@ -120,8 +121,16 @@ public static class Scenes
 		dialogs.joystick1 = intro.joystick1 = Joystick("joystick1", true);
 		dialogs.joystick2 = intro.joystick2 = Joystick("joystick2", false);
 		dialogs.joystick3 = Joystick("joystick3", false);
-		dialogs.zebra = joystickEvent.zebra = intro.zebra = Animal("zebra", true);
-		dialogs.lion = joystickEvent.lion = Animal("lion", false);
+		string[] names = level == 4 ? new[] { "bear1", "bear2", "cheetah" } : level == 6 ? new[] { "lion", "lion2", "hippo" } : new[] { "zebra", "lion" };
+		GameObject[] animals = new GameObject[names.Length];
+		for (int i = 0; i < names.Length; i++)
+		{
+			animals[i] = Animal(names[i], i == 0);
+			// Each animal is set in JoystickEvent's field of its own name, as the scene sets it.
+			typeof(JoystickEvent).GetField(names[i]).SetValue(joystickEvent, animals[i]);
+		}
+		dialogs.zebra = intro.zebra = animals[0];
+		dialogs.lion = animals[1];
 		dialogs.lion.transform.position = new Vector3(40, 0, 60);
 
 		GameObject player = Make("player");
@@ -138,6 +147,20 @@ public static class Scenes
 		collisions.place2 = Make("place2", null, false);
 		collisions.dest2 = Button("destination2", 80, 0, 4, 4);
 		collisions.dest2.SetActive(false);
+		if (animals.Length == 3)
+		{
+			collisions.cheetah = animals[2];
+			collisions.dest3 = Button("destination3", 160, 0, 4, 4);
+			collisions.dest3.SetActive(false);
+			follow.target5 = animals[2].transform;
+		}
+		if (level % 2 == 1)
+		{
+			dialogs.fan1 = Make("fan1");
+			dialogs.fan1.AddComponent<MoveRotor>();
+			dialogs.fan2 = Make("fan2");
+			dialogs.fan2.AddComponent<MoveRotor>();
+		}
 
 		GameObject door1 = Make("door1");
 		door1.transform.position = new Vector3(0, 0, 30);

@@ -37,8 +37,8 @@ public abstract class GameTest
 		return Dialogs;
 	}
 
-	protected static void Stick(float y)
+	protected static void Stick(float y, GameObject joystick = null)
 	{
-		Dialogs.joystick1.GetComponent<EasyJoystick>().On_Manual(new Vector2(0, y));
+		(joystick ?? Dialogs.joystick1).GetComponent<EasyJoystick>().On_Manual(new Vector2(0, y));
 	}
 }

@@ -182,6 +182,45 @@ public class LevelTests : GameTest
 		Assert.False(d.btn_Paused.activeSelf || d.time.activeSelf || d.joystick2.activeSelf);
 		Assert.Equal(2, PlayerPrefs.GetInt("LevelOpen"));
 		Assert.Equal(0, Time.timeScale);
+
+		d = Play(3);
+		d.Dia_Success();
+		Assert.False(d.fan1.GetComponent<MoveRotor>().enabled || d.fan2.GetComponent<MoveRotor>().enabled);
+	}
+
+	[Fact]
+	public void ThreeAnimalLevelsHandOverToTheThirdAnimal()
+	{
+		GameDialogs d = Play(4);
+		JoystickEvent animals = Camera.main.GetComponent<JoystickEvent>();
+		Clips(animals.bear1, d.joystick1, "walk", "run", "idle2Legs");
+		Program.Hit(Player.dest1);
+		Program.Run(1.1f);
+		Assert.True(animals.bear2.activeSelf && !animals.bear1.activeSelf);
+		Program.Hit(Player.dest2);
+		Program.Run(1.1f);
+		Assert.True(d.joystick3.activeSelf && animals.cheetah.activeSelf && Player.dest3.activeSelf);
+		Assert.False(d.joystick2.activeSelf);
+		Assert.Equal("cheetah", Follow.target.name);
+		Clips(animals.cheetah, d.joystick3, "Walk", "Run");
+		Program.Hit(Player.dest3);
+		Program.Run(0.6f);
+		Assert.True(d.success.activeSelf);
+		Assert.Equal(4, PlayerPrefs.GetInt("LevelOpen"));
+
+		d = Play(6);
+		Clips(Camera.main.GetComponent<JoystickEvent>().lion, d.joystick1, "walk", "run", "idle");
+	}
+
+	/// <summary>Walks, runs and lets go of the stick, checking the animal's clip after each.</summary>
+	static void Clips(GameObject animal, GameObject joystick, params string[] clips)
+	{
+		float[] y = { 0.3f, 0.6f, 0 };
+		for (int i = 0; i < clips.Length; i++)
+		{
+			Stick(y[i], joystick);
+			Assert.True(animal.animation.IsPlaying(clips[i]));
+		}
 	}
 
 	[Fact]
