@@ -290,7 +290,7 @@ public class GameDialogs:MonoBehaviour
 		paused .SetActive ( false );
 		btn_Paused.SetActive(true);
 		// Gameplay joysticks come back by vehicle: lion uses joystick2, zebra uses joystick1,
-		// anything else uses joystick3. Fan levels use both 1 and 2.
+		// anything else uses joystick3 outside the fan levels. Fan levels use both 1 and 2.
 		btn_Paused.GetComponent<BoxCollider>().enabled=true;
 		if(lion.activeSelf)
 		{
@@ -301,7 +301,7 @@ public class GameDialogs:MonoBehaviour
 		{
 			joystick1.SetActive(true);
 		}
-		else
+		else if(Application.loadedLevel != 3 && Application.loadedLevel != 5 && Application.loadedLevel != 7)
 		{
 			joystick3.SetActive(true);
 		}

@@ -90,7 +90,7 @@ public class LevelSelection : MonoBehaviour
 		}
 
 	}
-	IEnumerable del()
+	IEnumerator del()
 	{
 		yield return new WaitForSeconds(1f);
 		lev.SetActive ( false );

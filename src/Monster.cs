@@ -6,6 +6,10 @@ public class Monster : MonoBehaviour {
 	{
 		EasyTouch.On_TouchStart += On_TouchStart;
 	}
+	void OnDisable()
+	{
+		EasyTouch.On_TouchStart -= On_TouchStart;
+	}
 
 	private void On_TouchStart(Gesture gesture)
 	{

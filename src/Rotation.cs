@@ -170,7 +170,7 @@ public class Rotation : MonoBehaviour
 	void OnDrag(Vector2 touch)
 	{
 		
-		angle2 = GetAngleOfLineBetweenTwoPoints(new Vector2(stx+steeringRect.width/2,Screen.height - sty-steeringRect.height/2), p1);
+		angle2 = GetAngleOfLineBetweenTwoPoints(new Vector2(stx+steeringRect.width/2,Screen.height - sty-steeringRect.height/2), touch);
 		if(total > 270) {
 			total = 270;
 		}

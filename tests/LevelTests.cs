@@ -285,5 +285,9 @@ public class LevelTests : GameTest
 		d.Dia_Paused(true);
 		d.Btn_Resume();
 		Assert.True(d.joystick1.activeSelf && d.joystick2.activeSelf);
+		d.zebra.SetActive(false);
+		d.Dia_Paused(true);
+		d.Btn_Resume();
+		Assert.True(d.joystick1.activeSelf && d.joystick2.activeSelf && !d.joystick3.activeSelf);
 	}
 }

@@ -89,6 +89,16 @@ public class ScriptTests : GameTest
 		GameObject spawned = GameObject.Find("enemy(Clone)");
 		Assert.Equal(480, spawned.transform.position.y);
 		Assert.Equal(0.6f, spawned.transform.position.z, 4);
+		Object.Destroy(spawned);
+		GameObject spawner = GameObject.Find("spawner");
+		spawner.SetActive(false);
+		spawner.SetActive(true);
+		Program.Tap(Scenes.Button("rock2", 200, 100, 50, 50));
+		Object.Destroy(GameObject.Find("enemy(Clone)"));
+		Assert.Null(GameObject.Find("enemy(Clone)"));
+		Object.Destroy(spawner);
+		Program.Tap(Scenes.Button("rock3", 200, 100, 50, 50));
+		Assert.NotNull(GameObject.Find("rock3"));
 	}
 
 	[Fact]
