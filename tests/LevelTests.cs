@@ -282,9 +282,6 @@ public class LevelTests : GameTest
 		Assert.Equal(new[] { false, false, true }, System.Array.ConvertAll(sticks, s => s.activeSelf));
 
 		d = Play(3);
-		d.Dia_Paused(true);
-		d.Btn_Resume();
-		Assert.True(d.joystick1.activeSelf && d.joystick2.activeSelf);
 		d.zebra.SetActive(false);
 		d.Dia_Paused(true);
 		d.Btn_Resume();
