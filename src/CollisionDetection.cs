@@ -126,7 +126,7 @@ using System.Collections;
 
 	} 
 
-	private System.Collections.IEnumerator Change_Target()
+	private IEnumerator Change_Target()
 	{
 		yield return new WaitForSeconds(0.0f);
 		// Joystick input stays off during the one-second handover and is turned back on at the
@@ -156,7 +156,7 @@ using System.Collections;
 
 	}
 
-	private System.Collections.IEnumerator Change_Target2()
+	private IEnumerator Change_Target2()
 	{
 		yield return new WaitForSeconds(0.0f);
 		GameObject.FindWithTag("MainCamera").GetComponent<JoystickEvent>().enabled = false;

@@ -12,13 +12,12 @@ public class PathShow : MonoBehaviour
 	/// </summary>
 	void OnDrawGizmos()
 	{
-		AllPaths = (Transform[])GetComponentsInChildren<Transform>();
+		AllPaths = GetComponentsInChildren<Transform>();
 		for(int i = 0;i< AllPaths.Length;i++)
 		{
 			if(i>1&&AllPaths[i]!=transform)
 			{
-				int var = i-1;
-				Gizmos.DrawLine(AllPaths[var].position , AllPaths[i].position);
+				Gizmos.DrawLine(AllPaths[i-1].position , AllPaths[i].position);
 			}
 		}
 

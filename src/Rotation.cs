@@ -187,12 +187,12 @@ public class Rotation : MonoBehaviour
 		{
 			
 			if(cAngle1 < 0 && cAngle2 < 0) {
-				total += (int) (Mathf.Abs(cAngle2) - Mathf.Abs(cAngle1));
+				total += Mathf.Abs(cAngle2) - Mathf.Abs(cAngle1);
 				carScript.steer = total / carScript.divider;
 			}
 			
 			if(cAngle1 > 0 && cAngle2 > 0) {
-				total += (int) (Mathf.Abs(cAngle1) - Mathf.Abs(cAngle2));
+				total += Mathf.Abs(cAngle1) - Mathf.Abs(cAngle2);
 				carScript.steer = total / carScript.divider;
 			}
 			
