@@ -231,12 +231,12 @@ public class GameDialogs:MonoBehaviour
 			ShowAdd();
 		}
 	}
-	public void DisableVehControls (bool a )
+	public void DisableVehControls (bool active )
 	{				
 		
-		gearpad.SetActive(a);
-		breakpad.SetActive(a);
-		racepad.SetActive(a);
+		gearpad.SetActive(active);
+		breakpad.SetActive(active);
+		racepad.SetActive(active);
 		
 	}
 	
